@@ -1,0 +1,8 @@
+namespace ElveRo.SCommWrapper
+{
+public enum enumCHANNELDLGEXFLAGS: int
+{
+    CHANNELEX_MERGE = (1 << 0),
+}
+
+}

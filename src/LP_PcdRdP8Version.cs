@@ -1,0 +1,8 @@
+using System.Text;
+using System.Runtime.InteropServices;
+
+namespace ElveRo.SCommWrapper
+{
+	[UnmanagedFunctionPointer(CallingConvention.Winapi)]
+	public delegate int LP_PcdRdP8Version(uint PcdConn, [MarshalAs(UnmanagedType.LPStr)] StringBuilder lpszVersion);
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ElveRo.SCommWrapper
+{
+	[UnmanagedFunctionPointer(CallingConvention.Winapi)]
+	public delegate int LP_PcdRdRTC(uint PcdConn, uint Type, uint Address, uint Count, ref uint lpData);
+}

@@ -1,0 +1,12 @@
+namespace ElveRo.SCommWrapper
+{
+	public enum enumFlashErase
+	{
+		PCD_FLASH_ERASE_ALL = 0,
+		PCD_FLASH_ERASE_HEADER = 1,
+		PCD_FLASH_ERASE_CPUPROG = 2,
+		PCD_FLASH_ERASE_ALLPROGS = 9,
+		PCD_FLASH_SET_READ_MODE = 10,
+		PCD_FLASH_LAST = PCD_FLASH_SET_READ_MODE
+	}
+}

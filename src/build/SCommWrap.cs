@@ -389,6 +389,45 @@ namespace ElveRo.SCommWrapper
     }
 
     [StructLayout(LayoutKind.Sequential, Pack=1)]
+    public struct tagPCDEXTHDR
+    {
+        public byte bHasModem;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=36)]
+        public string ModemName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x81)]
+        public string PCDReset;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x81)]
+        public string PCDInit;
+        public byte bHasGway;
+        public byte GwayPort;
+        public byte GwayBaud;
+        public byte GwayCpu;
+        public byte GwayMode;
+        public ushort GwayTout;
+        public ushort GwayTSDel;
+        public ushort GwayTNDel;
+        public ushort Spare;
+        public ushort GwayBreakLen;
+        public byte bHasGwayStnRange;
+        public byte GwayFromStn;
+        public byte GwayToStn;
+        public byte bHasIP;
+        public byte IPVersion;
+        public byte IPCpu;
+        public byte IPSlot;
+        public ushort IPNode;
+        public byte IPType;
+        public byte bIPDHCP;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=20, ArraySubType=UnmanagedType.I1)]
+        public byte[] IPAddress;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=20, ArraySubType=UnmanagedType.I1)]
+        public byte[] IPSubnetMask;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=20, ArraySubType=UnmanagedType.I1)]
+        public byte[] IPGateway;
+        public ushort nUnknownRecords;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=1)]
     public struct tagPCDEXTHDR2
     {
         public byte bHasModem;
@@ -458,6 +497,7 @@ namespace ElveRo.SCommWrapper
     [StructLayout(LayoutKind.Sequential, Pack=1)]
     public struct tagPCDEXTMAP
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=7)]
         public SCommWrapper.tagPCDEXT[] Map;
         public uint Checksum;
     }
@@ -492,6 +532,16 @@ namespace ElveRo.SCommWrapper
         public string Text;
         public uint Adds;
         public SCommWrapper.tagDateTime DateTime;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=1)]
+    public struct tagPCDHEADER
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=9)]
+        public string ProgName;
+        public SCommWrapper.tagPCDMEMALLOC MemAlloc;
+        public SCommWrapper.tagDateTime DateTime;
+        public uint Checksum;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack=1)]
@@ -651,6 +701,20 @@ namespace ElveRo.SCommWrapper
         PCD_PERI_WORD = 1
     }
 
+    public struct tagPCDPHONEBOOK
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x40)]
+        public string DeviceName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x40)]
+        public string PhoneNumber;
+        public uint CountryCode;
+        public uint AreaCode;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x40)]
+        public string Location;
+        public int bUseDialing;
+        public uint DialRetry;
+    }
+
     public enum tagPCDPORTEXTSTATUS
     {
         PCD_EPS_FULL = 2,
@@ -665,6 +729,20 @@ namespace ElveRo.SCommWrapper
         PCD_EST_MB = 3,
         PCD_EST_UNKN = 0,
         PCD_EST_XX7 = 2
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=1)]
+    public struct tagPCDPROFISBUSDATA
+    {
+        public byte bProfiSbusUsed;
+        public byte Version;
+        public byte ProfiSbusCpu;
+        public int ProfiSbusSlot;
+        public int ProfiSbusStation;
+        public uint BaudRate;
+        public byte ProfiSbusSAP;
+        public byte ProfiSbusSlaveSAP;
+        public byte ProfiSbusBCSAP;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack=1)]

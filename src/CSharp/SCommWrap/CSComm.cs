@@ -748,7 +748,8 @@ namespace ElveRo.SCommWrapper
         public String PcdFFPToA(uint ffp)
         {
             StringBuilder df = new StringBuilder(16);
-            return Marshal.PtrToStringAnsi(Helper("PcdFFPToA", ref m_PcdFFPToA, Dll)(ffp, df));
+            Helper("PcdFFPToA", ref m_PcdFFPToA, Dll)(ffp, df);
+            return df.ToString();
         }
 
         public float PcdFFPToIEEE(uint ffp)

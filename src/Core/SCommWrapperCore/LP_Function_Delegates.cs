@@ -38,6 +38,9 @@ namespace ElveRo.SCommWrapper
     public delegate int LP_PcdComUnlock(uint PcdConn);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdCompare(uint PcdConn, uint Cpu, [In, MarshalAs(UnmanagedType.LPTStr)] string lpszFileName);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdConnect(uint PcdConn, uint Cpu, uint Station, [MarshalAs(UnmanagedType.Bool)] bool bGetPassword);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
@@ -50,7 +53,16 @@ namespace ElveRo.SCommWrapper
     public delegate int LP_PcdConnectionDialog(IntPtr hParentWnd, ref tagPCDOPENDATA lpOpenData);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdConnectionDialogEx(IntPtr hParentWnd, [In, MarshalAs(UnmanagedType.LPTStr)] string chanIniFileName, uint dwFlags, ref tagPCDOPENDATA lpOpenData);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdConnectionDialogEx2(IntPtr hParentWnd, [In, MarshalAs(UnmanagedType.LPTStr)] string persIniFileName, [In, MarshalAs(UnmanagedType.LPTStr)] string chanIniFileName, uint dwFlags, ref tagPCDOPENDATA lpOpenData);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdCopyToFlash(uint PcdConn, [In] uint dwFlags, IntPtr hCallbackWnd);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdCopyToFlashEx(uint PcdConn, uint command, uint options, [In, MarshalAs(UnmanagedType.LPTStr)] string directory, [In, MarshalAs(UnmanagedType.LPTStr)] string file, ref byte lpDataDst, ref uint lpcDataDst, uint dwFlags, IntPtr hCallbackWnd);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdDelete(uint PcdConn, uint Cpu, uint Control);
@@ -68,7 +80,16 @@ namespace ElveRo.SCommWrapper
     public delegate int LP_PcdDllVersion();
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdDownload(uint PcdConn, [In, MarshalAs(UnmanagedType.LPTStr)] string lpszFileName, uint Cpu, uint Control, IntPtr hCallbackWnd);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdDownloadBlock(uint PcdConn, [In, MarshalAs(UnmanagedType.LPTStr)] string lpszFileName, uint BlockType, uint BlockNumber, uint Control, IntPtr hCallbackWnd);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdDrvVersion();
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdEnterPassword(uint PcdConn, [In, MarshalAs(UnmanagedType.LPStr)] string lpszPassword);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdExecute(uint PcdConn, ref int lpInst, uint Length);
@@ -81,6 +102,12 @@ namespace ElveRo.SCommWrapper
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdExtHdrOk(uint PcdConn, ref int lpExtHdrOk);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdFBDataDelete(uint PcdConn, uint blockType, [In, MarshalAs(UnmanagedType.LPStr)] string blockName, uint cookie, LP_RWPCDBLOCK_NOTIFY notify);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdFBDataSize(uint PcdConn, uint blockType, [In, MarshalAs(UnmanagedType.LPStr)] string blockName, ref uint lpSize, ref uint lpCrc32);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate IntPtr LP_PcdFFPToA(uint ffp, [MarshalAs(UnmanagedType.LPStr)] StringBuilder lpAscii);
@@ -126,6 +153,9 @@ namespace ElveRo.SCommWrapper
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdGetDiagnostics(uint PcdConn, uint Code, uint Count, [In] byte[] lpParams, ref uint lpRresult);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate ushort LP_PcdGetFwFeatures([In, MarshalAs(UnmanagedType.LPStr)] string lpszVersion);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdGetInternalData(uint PcdConn, ref tagPCDINTERNALDATA lpInternalData);
@@ -185,6 +215,12 @@ namespace ElveRo.SCommWrapper
     public delegate int LP_PcdRDBDataStream(uint PcdConn, uint blockType, uint blockNumber, ref uint dataSize, ref byte lpData, uint cookie, LP_RWPCDBLOCK_NOTIFY notify);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdRDFBData(uint PcdConn, uint blockType, [In, MarshalAs(UnmanagedType.LPStr)] string blockName, uint blockAddress, ref uint lpDataSize, ref byte lpData, uint cookie, LP_RWPCDBLOCK_NOTIFY notify);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdRDFBDataStream(uint PcdConn, uint blockType, [In, MarshalAs(UnmanagedType.LPStr)] string blockName, ref uint dataSize, ref byte lpData, uint cookie, LP_RWPCDBLOCK_NOTIFY notify);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdRWBlock(uint PcdConn, uint FunType, uint SrcCnt, [In] byte[] lpSrc, ref uint lpDstCnt, byte[] lpDst);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
@@ -207,6 +243,12 @@ namespace ElveRo.SCommWrapper
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdRdCallStack(uint PcdConn, ref uint lpDepth, ref tagPCDCALLSTACK lpCallStack);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdRdChanSetupFromIni([In, MarshalAs(UnmanagedType.LPTStr)] string lpszIniFile, [In, MarshalAs(UnmanagedType.LPTStr)] string lpszAppName, ref tagPCDOPENDATA lpOpenData);
+
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdRdChanSetupFromIniEx([In, MarshalAs(UnmanagedType.LPTStr)] string lpszChanIniFile, [In, MarshalAs(UnmanagedType.LPTStr)] string lpszIniFile, [In, MarshalAs(UnmanagedType.LPTStr)] string lpszAppName, ref tagPCDOPENDATA lpOpenData);
 
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdRdClock(uint PcdConn, ref tagPCDCLOCK lpClock);

@@ -65,6 +65,10 @@ namespace ElveRo.SCommWrapper
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdChannelList
         (IntPtr hParentWnd, ref tagPCDOPENDATA lpOpenData);
+    [UnmanagedFunctionPointer(CallingConvention.Winapi)]
+    public delegate int LP_PcdChannelListEx
+        (IntPtr hParentWnd, [MarshalAs(UnmanagedType.LPTStr), In]string chanIniFileName, uint dwFlags, 
+        ref tagPCDOPENDATA lpOpenData);
 
     /* -------------------- Structures -------------------- */
 

@@ -4,6 +4,18 @@ namespace ElveRo.SCommWrapper
     using System.Runtime.InteropServices;
     using System.Security.Permissions;
 
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    internal struct SHFILEINFO
+    {
+        public IntPtr hIcon;
+        public int iIcon;
+        public uint dwAttributes;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string szDisplayName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+        public string szTypeName;
+    }
+
     // Local declarations for the Win32-APIs.
     [ComVisibleAttribute(false)]
     internal class Win32

@@ -1,0 +1,68 @@
+/* Stand-in for the Windows DLLs that the wrapper P/Invokes: kernel32.dll (LoadLibrary, GetProcAddress)
+   over dlopen/dlsym, and shlwapi.dll (PathIsRoot, PathCombine) as plain string work on Windows paths.
+   Mono reaches it through the dllmap in ElveRo.SCommWrapper.dll.config. */
+#include <dlfcn.h>
+#include <string.h>
+
+void *LoadLibrary(const char *lpFileName) { return dlopen(lpFileName, RTLD_NOW | RTLD_GLOBAL); }
+void *GetProcAddress(void *hModule, const char *lpProcName) { return dlsym(hModule, lpProcName); }
+
+static int sep(char c) { return c == '\\' || c == '/'; }
+
+/* length of the root of a path: "\", "X:\" or "\\server\share"; 0 when it has none */
+static size_t root_length(const char *p)
+{
+    if (sep(p[0]) && sep(p[1])) {
+        size_t n = 2;
+        while (p[n] && !sep(p[n])) n++;
+        if (!p[n]) return 0;
+        for (n++; p[n] && !sep(p[n]); n++) {}
+        return n;
+    }
+    if (sep(p[0])) return 1;
+    if (p[0] && p[1] == ':' && sep(p[2])) return 3;
+    return 0;
+}
+
+int PathIsRoot(const char *path)
+{
+    size_t n = root_length(path);
+    return n > 0 && (path[n] == 0 || (sep(path[n]) && path[n + 1] == 0 && n > 3));
+}
+
+/* joins dir and file with '\' (file alone when it has a root) and resolves "." and ".." */
+int PathCombine(char *outPath, const char *dir, const char *file)
+{
+    char buf[520];
+    if (!dir && !file) return 0;
+    if (!file || !*file) strncpy(buf, dir ? dir : "", sizeof buf - 1);
+    else if (!dir || !*dir || root_length(file) || (file[0] && file[1] == ':')) strncpy(buf, file, sizeof buf - 1);
+    else {
+        size_t n = strlen(dir);
+        if (n + strlen(file) + 2 > sizeof buf) return 0;
+        strcpy(buf, dir);
+        if (!sep(buf[n - 1])) strcat(buf, "\\");
+        strcat(buf, file);
+    }
+    buf[sizeof buf - 1] = 0;
+    size_t root = root_length(buf), out = root;
+    memcpy(outPath, buf, root);
+    for (size_t i = root; buf[i];) {
+        size_t j = i;
+        while (buf[j] && !sep(buf[j])) j++;
+        size_t len = j - i;
+        if (len == 2 && buf[i] == '.' && buf[i + 1] == '.') {
+            if (out > root) out--;
+            while (out > root && !sep(outPath[out - 1])) out--;
+        } else if (!(len == 1 && buf[i] == '.') && len > 0) {
+            memcpy(outPath + out, buf + i, len);
+            out += len;
+            if (buf[j]) outPath[out++] = '\\';
+        }
+        i = buf[j] ? j + 1 : j;
+    }
+    if (out > root && sep(outPath[out - 1]) && out - 1 > root) out--;
+    outPath[out] = 0;
+    if (out == 0) strcpy(outPath, "\\");
+    return 1;
+}

@@ -65,6 +65,22 @@ extern DWORD pcd_status;                 /* run state, enumPCDStatus */
 extern DWORD pcd_pwstate;                /* enumPcdPasswordState */
 extern uint8_t pcd_memory[ID_MEM_SIZE];  /* user memory: program words, big-endian */
 
+/* settings that SCommUsr52.dll's PcdWrAllocation and PcdRdMemoryMap share, kept as bytes of the C# layouts */
+#define SBUSDATA_SIZE 20     /* tagPCDSBUSDATA */
+#define EXTHDR2_SIZE 550     /* tagPCDEXTHDR2 */
+#define HEADER_SIZE 37       /* tagPCDHEADER: ProgName[9] first */
+extern uint8_t pcd_sbusdata[SBUSDATA_SIZE], pcd_exthdr2[EXTHDR2_SIZE], pcd_headers[PCD_MAXCPU + 1][HEADER_SIZE];
+extern DWORD pcd_memalloc[3];   /* tagPCDMEMALLOC */
+extern int pcd_exthdr_ok;
+void media_clear_outputs(void);
+
+/* block data: one store keyed by type and number, or by type and name */
+struct block { struct block *next; DWORD type, number; char name[64]; DWORD size; uint8_t *data; };
+struct block *block_find(DWORD type, DWORD number, const char *name);
+struct block *block_put(DWORD type, DWORD number, const char *name, const uint8_t *data, DWORD size);
+void block_delete(struct block *b);
+uint32_t crc32(const uint8_t *data, DWORD size);
+
 struct conn *conn_get(DWORD id);          /* NULL when unknown or closed */
 int conn_done(struct conn *c, int status); /* counts the request and keeps its status */
 

@@ -80,6 +80,7 @@ struct block *block_find(DWORD type, DWORD number, const char *name);
 struct block *block_put(DWORD type, DWORD number, const char *name, const uint8_t *data, DWORD size);
 void block_delete(struct block *b);
 uint32_t crc32(const uint8_t *data, DWORD size);
+uint8_t *pcd_flash(void);   /* the onboard flash's copy of the user memory */
 
 struct conn *conn_get(DWORD id);          /* NULL when unknown or closed */
 int conn_done(struct conn *c, int status); /* counts the request and keeps its status */

@@ -13,6 +13,7 @@ namespace ElveRo.SCommWrapper.Tests
         protected static readonly string Folder = Path.GetDirectoryName(typeof(PcdTest).Assembly.Location);
         protected readonly ISComm api = CSComm.CreateObject(Folder);
         protected uint conn;
+        private string folder;
 
         protected PcdTest()
         {
@@ -24,6 +25,14 @@ namespace ElveRo.SCommWrapper.Tests
         {
             try { api.PcdDisconnectChannel(conn, 0, IntPtr.Zero); }
             catch (SCommErrorException) { }
+            if (folder != null) Directory.Delete(folder, true);
+        }
+
+        /// <summary>A path in a temporary folder of the test's own.</summary>
+        protected string TempPath(string name)
+        {
+            folder = folder ?? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            return Path.Combine(folder, name);
         }
 
         protected static tagPCDOPENDATA SocketChannel()

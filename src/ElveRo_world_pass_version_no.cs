@@ -1,3 +1,6 @@
+[assembly: System.Reflection.AssemblyVersion(ElveRo.PG5.VERSION_INFO.PG5_MAJOR_DOT_MINOR_DOT_BUILD)]
+[assembly: System.Reflection.AssemblyFileVersion(ElveRo.PG5.VERSION_INFO.PG5_MAJOR_DOT_MINOR_DOT_BUILD)]
+
 namespace ElveRo.PG5
 {
     using System;

@@ -8,7 +8,6 @@
 
 #define ID_P8_VERSION "P8 V005"
 #define ID_FW_FEATURES 0xFF     /* every enumFwFeature */
-#define ID_EXT_SIZE 0
 #define ID_TRACE_SIZE 0x1000
 enum { PCD_TRACE = 8, PCD_MAXPARM = 0xff, PCD_MAXSTR = 0x176f, HISTORY = 32 };
 

@@ -47,21 +47,18 @@ int PathCombine(char *outPath, const char *dir, const char *file)
     buf[sizeof buf - 1] = 0;
     size_t root = root_length(buf), out = root;
     memcpy(outPath, buf, root);
-    for (size_t i = root; buf[i];) {
-        size_t j = i;
-        while (buf[j] && !sep(buf[j])) j++;
-        size_t len = j - i;
-        if (len == 2 && buf[i] == '.' && buf[i + 1] == '.') {
-            if (out > root) out--;
-            while (out > root && !sep(outPath[out - 1])) out--;
-        } else if (!(len == 1 && buf[i] == '.') && len > 0) {
-            memcpy(outPath + out, buf + i, len);
+    for (const char *p = buf + root; *p;) {
+        size_t len = strcspn(p, "\\/");
+        if (len == 2 && p[0] == '.' && p[1] == '.') {
+            while (out > root && !sep(outPath[out - 1])) out--;   /* drops the last name */
+            if (out > root) out--;                                  /* and its separator */
+        } else if (len && !(len == 1 && p[0] == '.')) {
+            if (out > 0 && !sep(outPath[out - 1])) outPath[out++] = '\\';
+            memcpy(outPath + out, p, len);
             out += len;
-            if (buf[j]) outPath[out++] = '\\';
         }
-        i = buf[j] ? j + 1 : j;
+        p += len + (p[len] != 0);
     }
-    if (out > root && sep(outPath[out - 1]) && out - 1 > root) out--;
     outPath[out] = 0;
     if (out == 0) strcpy(outPath, "\\");
     return 1;

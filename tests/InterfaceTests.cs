@@ -88,6 +88,8 @@ namespace ElveRo.SCommWrapper.Tests
             var path = new System.Text.StringBuilder(260);
             Assert.True(CSComm.PathCombine(path, @"C:\dir", @"sub\..\file.txt"));
             Assert.Equal(@"C:\dir\file.txt", path.ToString());
+            Assert.True(CSComm.PathCombine(path, @"\\server\share", @"a\.\b"));
+            Assert.Equal(@"\\server\share\a\b", path.ToString());
             Assert.True(CSComm.PathCombine(path, @"C:\dir", @"D:\other"));
             Assert.Equal(@"D:\other", path.ToString());
         }

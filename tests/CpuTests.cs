@@ -186,9 +186,12 @@ namespace ElveRo.SCommWrapper.Tests
             api.PcdRdExtHeader2(conn, ref back);
             Assert.Equal(9, back.ProfiSbus2.ProfiSbusStation);
             Assert.Equal((uint)enumPCDOPTFLAGS.PCDOPTFLAG_XOB1ENABLE, back.dwPcdOptFlags);
+            back.GwayTout = 600;
+            api.PcdWrExtHeader2(conn, ref back);
             var v1 = new tagPCDEXTHDR();
             api.PcdRdExtHeader(conn, ref v1);
             Assert.Equal("Modem", v1.ModemName);
+            Assert.Equal(600, v1.GwayTout);
             Assert.Equal(7u, api.PcdRdStation(conn));
             var program = new tagPCDHEADER { ProgName = "BOILER" };
             api.PcdWrHeader(conn, 0, ref program);

@@ -120,7 +120,6 @@ int PcdFwDownload(DWORD PcdConn, DWORD Code, DWORD Count, const uint8_t *lpData)
 int PcdRWBlock(DWORD PcdConn, DWORD FunType, DWORD SrcCnt, const uint8_t *lpSrc, DWORD *lpDstCnt, uint8_t *lpDst)
 {
     CONN(PcdConn);
-    if (*lpDstCnt > SrcCnt) *lpDstCnt = SrcCnt;
-    memcpy(lpDst, lpSrc, *lpDstCnt);
+    *lpDstCnt = loopback(lpSrc, SrcCnt, lpDst, *lpDstCnt);
     DONE(PCD_OK);
 }

@@ -23,17 +23,24 @@ static const struct { const char *key; size_t offset, size; } fields[] = {
 #undef F
 };
 
-static char *slurp(const char *path)
+char *read_file(const char *name, DWORD *size)
 {
-    FILE *f = path ? fopen(path, "rb") : NULL;
+    FILE *f = name ? fopen(name, "rb") : NULL;
     if (!f) return NULL;
     fseek(f, 0, SEEK_END);
     long n = ftell(f);
-    char *text = malloc(n + 1);
+    char *data = malloc(n + 1);
     rewind(f);
-    text[fread(text, 1, n, f)] = 0;
+    *size = fread(data, 1, n, f);
+    data[*size] = 0;
     fclose(f);
-    return text;
+    return data;
+}
+
+static char *slurp(const char *path)
+{
+    DWORD size;
+    return read_file(path, &size);
 }
 
 static const char *next_line(const char *line)
@@ -205,7 +212,7 @@ uint32_t PcdAToFFP(const char *lpAscii, int *lpStatus)
 
 /* ---- frames that belong to other devices: loopback ---- */
 
-static DWORD loopback(const void *src, DWORD count, void *dst, DWORD room)
+DWORD loopback(const void *src, DWORD count, void *dst, DWORD room)
 {
     DWORD n = count < room ? count : room;
     memcpy(dst, src, n);

@@ -82,6 +82,11 @@ void block_delete(struct block *b);
 uint32_t crc32(const uint8_t *data, DWORD size);
 uint8_t *pcd_flash(void);   /* the onboard flash's copy of the user memory */
 
+/* a file's bytes with a NUL after them, or NULL when it can't be read (free it) */
+char *read_file(const char *name, DWORD *size);
+/* a frame meant for another device comes back as sent: copies what fits, returns the count */
+DWORD loopback(const void *src, DWORD count, void *dst, DWORD room);
+
 struct conn *conn_get(DWORD id);          /* NULL when unknown or closed */
 int conn_done(struct conn *c, int status); /* counts the request and keeps its status */
 

@@ -78,8 +78,7 @@ int PcdBuesFreeSql(char *lpszSqlResult, char *lpszError)
 int PcdBuesSendFrame(DWORD PcdConn, DWORD Flags, DWORD SrcCnt, const char *lpSrc, DWORD *DstCnt, uint8_t *lpDst)
 {
     CONN(PcdConn);
-    if (*DstCnt > SrcCnt) *DstCnt = SrcCnt;
-    memcpy(lpDst, lpSrc, *DstCnt);
+    *DstCnt = loopback(lpSrc, SrcCnt, lpDst, *DstCnt);
     DONE(PCD_OK);
 }
 

@@ -6,20 +6,6 @@
 
 typedef int (*NOTIFY)(uint8_t *lpData, DWORD sizeData, DWORD cookie, DWORD lParam);   /* LP_RWPCDBLOCK_NOTIFY */
 
-/* a file's bytes, or NULL when it can't be read */
-static uint8_t *read_file(const char *name, DWORD *size)
-{
-    FILE *f = name ? fopen(name, "rb") : NULL;
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    long n = ftell(f);
-    uint8_t *data = malloc(n ? n : 1);
-    rewind(f);
-    *size = fread(data, 1, n, f);
-    fclose(f);
-    return data;
-}
-
 static int write_file(const char *name, const uint8_t *data, DWORD size)
 {
     FILE *f = name ? fopen(name, "wb") : NULL;
@@ -43,7 +29,7 @@ int PcdDownload(DWORD PcdConn, const char *lpszFileName, DWORD Cpu, DWORD Contro
     DWORD size;
     CONN(PcdConn);
     if (Cpu > PCD_MAXCPU) DONE(PCD_BADPARM);
-    uint8_t *data = read_file(lpszFileName, &size);
+    uint8_t *data = (uint8_t *)read_file(lpszFileName, &size);
     if (!data) DONE(PCD_CANTOPEN);
     if (size > ID_MEM_SIZE) { free(data); DONE(0x17); }   /* PCD_CODESIZE */
     memset(pcd_memory, 0, ID_MEM_SIZE);
@@ -64,7 +50,7 @@ int PcdCompare(DWORD PcdConn, DWORD Cpu, const char *lpszFileName)
     DWORD size;
     CONN(PcdConn);
     if (Cpu > PCD_MAXCPU) DONE(PCD_BADPARM);
-    uint8_t *data = read_file(lpszFileName, &size);
+    uint8_t *data = (uint8_t *)read_file(lpszFileName, &size);
     if (!data) DONE(PCD_CANTOPEN);
     int same = size <= ID_MEM_SIZE && !memcmp(data, pcd_memory, size) && program_size() <= ((size + 3) & ~3u);
     free(data);
@@ -76,7 +62,7 @@ int PcdDownloadBlock(DWORD PcdConn, const char *lpszFileName, DWORD BlockType, D
 {
     DWORD size;
     CONN(PcdConn);
-    uint8_t *data = read_file(lpszFileName, &size);
+    uint8_t *data = (uint8_t *)read_file(lpszFileName, &size);
     if (!data) DONE(PCD_CANTOPEN);
     block_put(BlockType, BlockNumber, NULL, data, size);
     free(data);

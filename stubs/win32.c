@@ -36,12 +36,13 @@ int PathCombine(char *outPath, const char *dir, const char *file)
     char buf[520];
     if (!dir && !file) return 0;
     if (!file || !*file) strncpy(buf, dir ? dir : "", sizeof buf - 1);
-    else if (!dir || !*dir || root_length(file) || (file[0] && file[1] == ':')) strncpy(buf, file, sizeof buf - 1);
+    else if (!dir || !*dir || root_length(file) > 1 || (file[0] && file[1] == ':')) strncpy(buf, file, sizeof buf - 1);
     else {
-        size_t n = strlen(dir);
+        size_t n = sep(file[0]) ? (dir[1] == ':' ? 2 : 0) : strlen(dir);   /* "\x" goes on dir's drive */
         if (n + strlen(file) + 2 > sizeof buf) return 0;
-        strcpy(buf, dir);
-        if (!sep(buf[n - 1])) strcat(buf, "\\");
+        memcpy(buf, dir, n);
+        buf[n] = 0;
+        if (n && !sep(buf[n - 1]) && !sep(file[0])) strcat(buf, "\\");
         strcat(buf, file);
     }
     buf[sizeof buf - 1] = 0;
@@ -59,6 +60,7 @@ int PathCombine(char *outPath, const char *dir, const char *file)
         }
         p += len + (p[len] != 0);
     }
+    if (file && *file && sep(file[strlen(file) - 1]) && out > 0 && !sep(outPath[out - 1])) outPath[out++] = '\\';
     outPath[out] = 0;
     if (out == 0) strcpy(outPath, "\\");
     return 1;

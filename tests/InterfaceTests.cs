@@ -92,6 +92,12 @@ namespace ElveRo.SCommWrapper.Tests
             Assert.Equal(@"\\server\share\a\b", path.ToString());
             Assert.True(CSComm.PathCombine(path, @"C:\dir", @"D:\other"));
             Assert.Equal(@"D:\other", path.ToString());
+            Assert.True(CSComm.PathCombine(path, @"C:\", @"\plant\cfg.ini"));
+            Assert.Equal(@"C:\plant\cfg.ini", path.ToString());
+            Assert.True(CSComm.PathCombine(path, @"C:\plant\line1", @"\logs\today.txt"));
+            Assert.Equal(@"C:\logs\today.txt", path.ToString());
+            Assert.True(CSComm.PathCombine(path, @"C:\plant", @"sub\"));
+            Assert.Equal(@"C:\plant\sub\", path.ToString());
         }
     }
 }

@@ -30,7 +30,7 @@ int PathIsRoot(const char *path)
     return n > 0 && (path[n] == 0 || (sep(path[n]) && path[n + 1] == 0 && n > 3));
 }
 
-/* joins dir and file with '\' (file alone when it has a root) and resolves "." and ".." */
+/* joins dir and file with '\' (file alone when it has a drive or is UNC) and resolves "." and ".." */
 int PathCombine(char *outPath, const char *dir, const char *file)
 {
     char buf[520];

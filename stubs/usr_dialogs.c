@@ -70,6 +70,7 @@ int PcdBuesExecSql(DWORD PcdConn, const char *lpszSqlCmd, char **pSqlResult, DWO
 
 int PcdBuesFreeSql(char *lpszSqlResult, char *lpszError)
 {
+    if (lpszSqlResult != sql_result) return PCD_BADPARM;   /* not the buffer PcdBuesExecSql handed out */
     free(sql_result);
     sql_result = NULL;
     return PCD_OK;

@@ -132,7 +132,7 @@ namespace ElveRo.SCommWrapper.Tests
             Assert.Equal("SELECT 1", Marshal.PtrToStringAnsi(result));
             Assert.Equal(8u, size);
             Assert.Equal(0u, errorCode);
-            api.PcdBuesFreeSql(new StringBuilder(1), new StringBuilder(1));
+            api.PcdBuesFreeSql(result, sqlError);
             var frame = new byte[8];
             uint count = 8;
             api.PcdBuesSendFrame(conn, 0, 2, "ok", ref count, ref frame[0]);

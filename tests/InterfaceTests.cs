@@ -40,6 +40,12 @@ namespace ElveRo.SCommWrapper.Tests
             }
         }
 
+        [Fact]
+        public void CreateObject_takes_a_folder_relative_to_the_current_one()
+        {
+            Assert.Equal(Folder, InNewDomain(Path.GetFileName(Folder), Path.GetDirectoryName(Folder)));
+        }
+
         // The DLL names are static: each lookup gets an AppDomain of its own.
         private static string InNewDomain(string folder, string currentFolder)
         {
@@ -65,6 +71,7 @@ namespace ElveRo.SCommWrapper.Tests
             if (domain.GetData("current") is string current)
                 Directory.SetCurrentDirectory(current);
             var found = CSComm.CreateObject((string)domain.GetData("folder"));
+            found?.PcdDllVersion();
             domain.SetData("result", found == null ? null : found.DllPath);
         }
 

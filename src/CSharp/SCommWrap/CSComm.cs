@@ -319,11 +319,15 @@ namespace ElveRo.SCommWrapper
             private set;
         }
 
+        // Why the last Load failed, when it threw: FunctionNotFoundException carries it on.
+        internal Exception LoadException { get; private set; }
+
         [ComVisible(false)]
         private Delegate Load(string fonctionName, Type functionType, int dllIndex)
         {
             Delegate del = null;
             CurrentFunctionName = fonctionName;
+            LoadException = null;
 
             try
             {
@@ -346,9 +350,9 @@ namespace ElveRo.SCommWrapper
                     }
                 }
             }
-            // ReSharper disable once EmptyGeneralCatchClause
-            catch
+            catch (Exception e)
             {
+                LoadException = e;
             }
 
             return del;
@@ -365,6 +369,7 @@ namespace ElveRo.SCommWrapper
                 if (programDataKey != null)
                 {
                     m_dllPath = programDataKey.GetValue("AppsDir") as string;
+                    programDataKey.Close();
                 }
                 else
                 {
@@ -376,6 +381,7 @@ namespace ElveRo.SCommWrapper
                     if (programDataKey != null)
                     {
                         m_dllPath = programDataKey.GetValue("AppsDir") as string;
+                        programDataKey.Close();
                     }
                 }
 
@@ -386,7 +392,7 @@ namespace ElveRo.SCommWrapper
             }
             else
             {
-                m_dllPath = defaultPath;
+                m_dllPath = Path.GetFullPath(defaultPath);
             }
 
             if (File.Exists(Path.Combine(m_dllPath, "SCommDll52.dll")))
@@ -482,7 +488,7 @@ namespace ElveRo.SCommWrapper
                                  ref lpErrorSize));
         }
 
-        public void PcdBuesFreeSql(StringBuilder lpszSqlResult, StringBuilder lpszError)
+        public void PcdBuesFreeSql(IntPtr lpszSqlResult, IntPtr lpszError)
         {
             PStatus("PcdBuesFreeSql", Helper("PcdBuesFreeSql", ref m_PcdBuesFreeSql, Usr)(lpszSqlResult, lpszError));
         }
@@ -1208,6 +1214,7 @@ namespace ElveRo.SCommWrapper
         public byte[] PcdRdSystemInfo(uint PcdConn, uint Type, byte[] lpDataSrc)
         {
             var cDataSrc = Convert.ToUInt32(lpDataSrc.Length);
+            if (cDataSrc == 0) lpDataSrc = new byte[1];     // no parameters: a buffer to point at, count 0
             uint cDataDstMaximum = 256;
             var data = new byte[cDataDstMaximum];
             PcdRdSystemInfo(PcdConn, Type, ref lpDataSrc[0], cDataSrc, ref data[0], ref cDataDstMaximum);

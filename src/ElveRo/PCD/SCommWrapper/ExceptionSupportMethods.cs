@@ -5,7 +5,7 @@ namespace ElveRo.SCommWrapper
         readonly private string m_fName;
         readonly private string m_dName;
 
-        public FunctionNotFoundException(CSComm api, int index)
+        public FunctionNotFoundException(CSComm api, int index) : base(null, api.LoadException)
         {
             m_dName = api[index];
             m_fName = api.CurrentFunctionName;

@@ -43,8 +43,7 @@ namespace ElveRo.SCommWrapper
         ref uint lpSqlResultSize, ref uint lpErrorCode, ref IntPtr pError, ref uint lpErrorSize);
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdBuesFreeSql
-        ([MarshalAs(UnmanagedType.LPStr)]StringBuilder lpszSqlResult, 
-        [MarshalAs(UnmanagedType.LPStr)]StringBuilder lpszError);
+        (IntPtr lpszSqlResult, IntPtr lpszError);
     [UnmanagedFunctionPointer(CallingConvention.Winapi)]
     public delegate int LP_PcdBuesSendFrame
         (uint PcdConn, uint Flags, uint SrcCnt, [MarshalAs(UnmanagedType.LPStr), In]string lpSrc, 
@@ -256,7 +255,7 @@ namespace ElveRo.SCommWrapper
         void PcdBDnldChgEnd(uint PcdConn, uint count, ref tagDNLDBLOCKINFO lpBlockInfo, ref uint status, uint cookie, LP_RWPCDBLOCK_NOTIFY notify);
         void PcdBuesDownload(uint PcdConn, uint Flags, string lpPcdInfo, uint PcdInfoVs, string lpszPcdFileName, uint PcdFileNameVs, string lpszFwBuFileName, uint FwBuFileVs, string lpszFwIsFileName, uint FwIsFileNameVs, string lpszOutputFileName, ref uint ErrorCode, StringBuilder lpszError, uint ErrorSize, IntPtr hCallbackWnd);
         void PcdBuesExecSql(uint PcdConn, string lpszSqlCmd, ref IntPtr pSqlResult, ref uint lpSqlResultSize, ref uint lpErrorCode, ref IntPtr pError, ref uint lpErrorSize);
-        void PcdBuesFreeSql(StringBuilder lpszSqlResult, StringBuilder lpszError);
+        void PcdBuesFreeSql(IntPtr lpszSqlResult, IntPtr lpszError);
         void PcdBuesSendFrame(uint PcdConn, uint Flags, uint SrcCnt, string lpSrc, ref uint DstCnt, ref byte lpDst);
         void PcdBuesSpecial(uint PcdConn, uint Command);
         void PcdBuesSqlCmd(uint PcdConn, uint Command);

@@ -26,7 +26,7 @@ namespace ElveRo.SCommWrapper
         public const uint SHGFI_SMALLICON = 0x000000001;     // get small icon
         public const uint FILE_ATTRIBUTE_NORMAL = 0x00000080;
 
-        [DllImport("shell32.dll")]
+        [DllImport("shell32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr SHGetFileInfo(
             string pszPath,
             uint dwFileAttributes,

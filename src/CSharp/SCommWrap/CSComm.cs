@@ -369,7 +369,6 @@ namespace ElveRo.SCommWrapper
                 if (programDataKey != null)
                 {
                     m_dllPath = programDataKey.GetValue("AppsDir") as string;
-                    programDataKey.Close();
                 }
                 else
                 {
@@ -381,9 +380,9 @@ namespace ElveRo.SCommWrapper
                     if (programDataKey != null)
                     {
                         m_dllPath = programDataKey.GetValue("AppsDir") as string;
-                        programDataKey.Close();
                     }
                 }
+                programDataKey?.Close();
 
                 if (String.IsNullOrEmpty(m_dllPath))
                 {

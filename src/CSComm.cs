@@ -265,7 +265,7 @@ namespace ElveRo.SCommWrapper
                 }
             }
 
-            return new CSComm(); ;
+            return new CSComm();
         }
 
         public string this[int index]

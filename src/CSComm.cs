@@ -363,7 +363,7 @@ namespace ElveRo.SCommWrapper
             if (String.IsNullOrEmpty(defaultPath))
             {
                 RegistryKey localMachineRegistry = Registry.LocalMachine;
-                string keyName = string.Format(@"SOFTWARE\ZALRIVO\PG5\{0}\Global", "2.3");
+                string keyName = string.Format(@"SOFTWARE\ZALRIVO\PG5\{0}\Global", PG5.VERSION_INFO.PG5_MAJOR_DOT_MINOR);
                 RegistryKey programDataKey = localMachineRegistry.OpenSubKey(keyName);
 
                 if (programDataKey != null)
